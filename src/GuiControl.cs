@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.dev.util.lib.Pathfinding;
-using com.dev.util.lib.Pathfinding.Story;
 
 /// <summary>
 /// Shows the icon of the current weapon and scales the health bar to a full width of 111 units.

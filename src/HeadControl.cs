@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.dev.util.lib.Pathfinding;
-using com.dev.util.lib.Pathfinding.Story;
 
 public class HeadControl : MonoBehaviour {
 	public  GameObject enemy;

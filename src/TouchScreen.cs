@@ -108,6 +108,7 @@ public class TouchScreen : MonoBehaviour {
         RamboState.dola_saveme = 400; // gan lai so tien save me
 
         RamboState.state = RamboState.RAMBO_RUN;
+        RamboState.Game_state = RamboState.GAME_PLAY;
         time_shot = 0;
         time_shot1 = 0;
         shot = false;

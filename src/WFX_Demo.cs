@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Effects demo: spawnParticle creates the current example effect, ParticleExamples[exampleIndex].
+/// </summary>
+public class WFX_Demo : MonoBehaviour {
+
+	public GameObject[] ParticleExamples;
+	public int exampleIndex;
+
+	public GameObject spawnParticle()
+	{
+		GameObject particles = (GameObject)Instantiate(ParticleExamples[exampleIndex], ParticleExamples[exampleIndex].transform.position, ParticleExamples[exampleIndex].transform.rotation);
+		return particles;
+	}
+}
