@@ -559,9 +559,9 @@ public class TouchScreen : MonoBehaviour {
 				
 				if (RamboState.bullet <= 0 || check_reload) {
 
-                        // Weapon 0 never reaches the buy prompt. Even at zero spare it takes the
-                        // reload branch and refills to 7.
-                        if (total_bullet <= 0 && RamboState.state_sung != 0)
+                        // Weapons 0 to 2 never reach the buy prompt. Even at zero spare they take the
+                        // reload branch and refill to 7.
+                        if (total_bullet <= 0 && RamboState.state_sung > 2)
                         {
                             if (RamboState.bullet <= 0)
                             {
@@ -666,7 +666,7 @@ public class TouchScreen : MonoBehaviour {
 			
 			if (RamboState.state == RamboState.RAMBO_RUN && RamboState.Game_state == RamboState.GAME_PLAY) {
 				if (RamboState.bullet <= 0 || check_reload) {
-                        if (total_bullet <= 0 && RamboState.state_sung != 0)
+                        if (total_bullet <= 0 && RamboState.state_sung > 2)
                         {
                             if (RamboState.bullet <= 0)
                             {
@@ -867,7 +867,7 @@ public class TouchScreen : MonoBehaviour {
 								GameObject tiasung3 = (GameObject)Instantiate (bullet, vitriban.position, bullet.transform.rotation);
 								tiasung3.GetComponent<BulletScrip> ().SetVantoc (hit.point + new Vector3 (-0.5f, 0.5f, 0));
 							}
-							else if (RamboState.state_sung == 29)
+							else if (RamboState.state_sung == 29 || RamboState.state_sung == 32)
 							{
 								GameObject tiasung = (GameObject)Instantiate (bullet, vitriban.position, bullet.transform.rotation);
 								tiasung.GetComponent<BulletScrip_Tenlua>().SetVantoc(hit.point);
@@ -939,7 +939,7 @@ public class TouchScreen : MonoBehaviour {
 								GameObject tiasung3 = (GameObject)Instantiate (bullet, vitriban.position, bullet.transform.rotation);
 								tiasung3.GetComponent<BulletScrip> ().SetVantoc (hit.point + new Vector3 (-0.5f, 0.5f, 0));
 							}
-							else if (RamboState.state_sung == 29)
+							else if (RamboState.state_sung == 29 || RamboState.state_sung == 32)
 							{
 								GameObject tiasung = (GameObject)Instantiate (bullet, vitriban.position, bullet.transform.rotation);
 								tiasung.GetComponent<BulletScrip_Tenlua>().SetVantoc(hit.point);
