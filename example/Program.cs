@@ -21,7 +21,7 @@ public static class Program
 		Input.SetTouches(new Touch { position = new Vector2(400, 240), phase = TouchPhase.Began });
 		Engine.Frame(1f / 30);
 		Input.SetTouches(new Touch { position = new Vector2(400, 240), phase = TouchPhase.Stationary });
-		for (int second = 1; second <= 12; second++) {
+		for (int second = 1; second <= 16; second++) {
 			Engine.Run(1f, 1f / 30);
 			Console.WriteLine("{0,2} s: bullets {1}/{2}  dola {3}  score {4}  kills {5}  enemy {6}",
 				second, RamboState.bullet, RamboState.max_bullet, RamboState.dola, RamboState.score,

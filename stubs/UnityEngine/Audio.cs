@@ -18,19 +18,14 @@ namespace UnityEngine
 
 		/// <summary>Every clip played, by Play or PlayOneShot, in order.</summary>
 		[NonSerialized] public List<AudioClip> played = new List<AudioClip>();
-		[NonSerialized] bool playing;
 
 		// As the engine, a disabled source or one on an inactive object plays nothing.
 		bool CanPlay { get { return isEnabled && Live; } }
-
-		/// <summary>True from Play until Pause (while the source is enabled and active).</summary>
-		public bool isPlaying { get { return playing && CanPlay; } }
 
 		public void Play()
 		{
 			if (!CanPlay || clip == null)
 				return;
-			playing = true;
 			played.Add(clip);
 		}
 
@@ -40,6 +35,7 @@ namespace UnityEngine
 				played.Add(clip);
 		}
 
-		public void Pause() { playing = false; }
+		// Nothing sounds here, so there is nothing to pause.
+		public void Pause() { }
 	}
 }

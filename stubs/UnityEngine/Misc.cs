@@ -58,7 +58,6 @@ namespace UnityEngine
 		static bool on = Environment.GetEnvironmentVariable("GAME_DEBUG") != null;
 
 		public static void Log(object message) { if (on) Console.Error.WriteLine(message); }
-		public static void LogWarning(object message) { if (on) Console.Error.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { if (on) Console.Error.WriteLine("Error: " + message); }
 	}
 

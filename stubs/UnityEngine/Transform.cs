@@ -34,7 +34,6 @@ namespace UnityEngine
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		/// <summary>Setting the parent keeps the world position and rotation. Under a prefab object the
 		/// object becomes part of the prefab.</summary>
@@ -59,8 +58,6 @@ namespace UnityEngine
 
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
 
-		public int childCount { get { return children.Count; } }
-
 		public Transform GetChild(int index) { return children[index]; }
 
 		/// <summary>Turns by the Euler angles (degrees) about the object's own axes.</summary>
@@ -69,8 +66,6 @@ namespace UnityEngine
 		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle)); }
 
 		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-
-		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
 
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
 		{
