@@ -19,6 +19,7 @@ public class Bomb : MonoBehaviour
 		void OnEnable ()
 		{
 				inputString = "";
+				randomString = "";
 				dead = false;
 				timeCountdown = 10;
 

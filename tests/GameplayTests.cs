@@ -86,9 +86,10 @@ public class GameplayTests : GameTest
 		Engine.Run(1f, 0.03f);
 		Assert.True(Bomb.dead);
 
-		// A wrong digit kills at once.
-		Engine.Reset();
-		bomb = NewBomb();
+		// The run's next mine shows a new six-digit code; a wrong digit kills at once.
+		bomb.gameObject.SetActive(false);
+		bomb.gameObject.SetActive(true);
+		Assert.Matches("^[0-9]{6}$", bomb.randomLabel.Text);
 		Bomb.inputString = bomb.randomLabel.Text[0] == '1' ? "2" : "1";
 		Engine.Frame(0.05f);
 		Assert.Equal(("", true), (Bomb.inputString, Bomb.dead));
