@@ -4,11 +4,6 @@ using Xunit;
 
 public class EffectTests : GameTest
 {
-	static void Near(Vector3 expected, Vector3 actual)
-	{
-		Assert.True(expected == actual, expected + " != " + actual);
-	}
-
 	static Camera MainCamera(Quaternion rotation)
 	{
 		GameObject go = new GameObject("Main Camera") { tag = "MainCamera" };

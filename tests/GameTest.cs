@@ -22,6 +22,22 @@ public abstract class GameTest : IDisposable
 	}
 
 	/// <summary>
+	/// A scene object named as the scripts look it up, with the component they read on it.
+	/// </summary>
+	protected static T Ui<T>(string name) where T : Component
+	{
+		return GameplayScene.Gui<T>(name).GetComponent<T>();
+	}
+
+	/// <summary>
+	/// Equal as the engine compares vectors (within 1e-5).
+	/// </summary>
+	protected static void Near(Vector3 expected, Vector3 actual)
+	{
+		Assert.True(expected == actual, expected + " != " + actual);
+	}
+
+	/// <summary>
 	/// A GUI button named as the scene names it, under a panel that holds the click handler.
 	/// </summary>
 	protected static T Button<T>(GameObject panel, string name) where T : dfControl

@@ -4,9 +4,7 @@ using com.dev.util.lib.Pathfinding;
 
 public class GameplayTests : GameTest
 {
-	static dfLabel Label(string name) { return GameplayScene.Gui<dfLabel>(name).GetComponent<dfLabel>(); }
-
-	static void Near(Vector3 expected, Vector3 actual) { Assert.True(expected == actual, expected + " != " + actual); }
+	static dfLabel Label(string name) { return Ui<dfLabel>(name); }
 
 	[Fact]
 	public void RamboRunsToTheNextStopAndCrouchesUntilSent()

@@ -3,11 +3,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-	static T Ui<T>(string name) where T : Component
-	{
-		return GameplayScene.Gui<T>(name).GetComponent<T>();
-	}
-
 	static void Frames(int n)
 	{
 		for (int i = 0; i < n; i++)

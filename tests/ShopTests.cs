@@ -4,11 +4,6 @@ using Xunit;
 
 public class ShopTests : GameTest
 {
-	static T Ui<T>(string name) where T : Component
-	{
-		return GameplayScene.Gui<T>(name).GetComponent<T>();
-	}
-
 	// The money-pack panel of the Shop scene, its money label, the free-coin tween and the 3D camera (off).
 	static GameObject DolaPanel(out Camera cam)
 	{
