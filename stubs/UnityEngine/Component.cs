@@ -37,8 +37,7 @@ namespace UnityEngine
 	{
 		internal bool isEnabled = true;
 
-		/// <summary>A disabled script gets no Start, Update or LateUpdate; switching calls OnEnable or
-		/// OnDisable.</summary>
+		/// <summary>A disabled script gets no Start, Update or LateUpdate; enabling calls OnEnable.</summary>
 		public bool enabled
 		{
 			get { return isEnabled; }
@@ -46,14 +45,14 @@ namespace UnityEngine
 				if (isEnabled == value)
 					return;
 				isEnabled = value;
-				if (this is MonoBehaviour && awoken && Live)
-					Engine.Call(this, value ? "OnEnable" : "OnDisable");
+				if (value && this is MonoBehaviour && awoken && Live)
+					Engine.Call(this, "OnEnable");
 			}
 		}
 	}
 
 	/// <summary>The base of the scripts. The engine calls their Awake, OnEnable, Start, Update,
-	/// LateUpdate, OnDisable, OnDestroy, OnTriggerEnter, OnMouseDown and OnWillRenderObject, public or
+	/// LateUpdate, OnTriggerEnter, OnMouseDown and OnWillRenderObject, public or
 	/// not.</summary>
 	public class MonoBehaviour : Behaviour
 	{

@@ -175,11 +175,8 @@ namespace UnityEngine
 			foreach (var c in go.components.ToArray())
 				if (on)
 					Wake(c);
-				else if (c is MonoBehaviour m && m.awoken) {
-					if (m.isEnabled)
-						Call(m, "OnDisable");
+				else if (c is MonoBehaviour m && m.awoken)
 					StopCoroutines(m);
-				}
 			foreach (var child in go.transform.children.ToArray())
 				if (child.gameObject.activeSelf)
 					Activation(child.gameObject, on);
@@ -211,31 +208,26 @@ namespace UnityEngine
 			if (o == null)
 				return;
 			if (o is GameObject go) {
-				bool live = go.Live;
 				foreach (var child in go.transform.children.ToArray())
 					DestroyNow(child.gameObject);
 				foreach (var c in go.components.ToArray())
-					RemoveComponent(c, live);
+					RemoveComponent(c);
 				go.destroyed = true;
 				scene.Remove(go);
 				go.transform.parentT?.children.Remove(go.transform);
 			} else if (o is Component c) {
 				if (c is Transform)
 					return;
-				RemoveComponent(c, c.Live);
+				RemoveComponent(c);
 				c.go.components.Remove(c);
 			} else
 				o.destroyed = true;
 		}
 
-		static void RemoveComponent(Component c, bool live)
+		static void RemoveComponent(Component c)
 		{
-			if (c is MonoBehaviour m && m.awoken) {
-				if (live && m.isEnabled)
-					Call(m, "OnDisable");
-				Call(m, "OnDestroy");
+			if (c is MonoBehaviour m && m.awoken)
 				StopCoroutines(m);
-			}
 			c.destroyed = true;
 		}
 

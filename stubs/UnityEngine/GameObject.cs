@@ -39,8 +39,8 @@ namespace UnityEngine
 		// In the scene, not destroyed and active: found, updated and hit.
 		internal bool Live { get { return !destroyed && inScene && activeInHierarchy; } }
 
-		/// <summary>Activating wakes the components (Awake once, OnEnable); deactivating calls OnDisable
-		/// and stops their coroutines.</summary>
+		/// <summary>Activating wakes the components (Awake once, OnEnable); deactivating stops their
+		/// coroutines.</summary>
 		public void SetActive(bool value)
 		{
 			if (self == value || destroyed)
