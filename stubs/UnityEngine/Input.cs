@@ -7,12 +7,7 @@ namespace UnityEngine
 {
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode
-	{
-		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		UpArrow = 273, DownArrow, RightArrow, LeftArrow, Menu = 319
-	}
+	public enum KeyCode { None = 0, Escape = 27 }
 
 	public struct Touch
 	{

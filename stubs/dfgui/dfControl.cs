@@ -1,7 +1,5 @@
 // Stand-in for the df GUI library's dfControl, the base of every GUI control. There is no renderer:
 // a control only holds the values the scripts set and read. DoClick is the host's click.
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 using UnityEngine;
 
 public class dfControl : MonoBehaviour
@@ -19,34 +17,16 @@ public class dfControl : MonoBehaviour
 	/// <summary>
 	/// Clicks this control as the library signals it: raises Click, then calls
 	/// OnClick(dfControl, dfMouseEventArgs) on every MonoBehaviour of this control's object and then
-	/// of each parent up the hierarchy.
+	/// of each parent up the hierarchy. What a handler throws is logged in Engine.errors, as the
+	/// engine logs what scripts throw.
 	/// </summary>
 	public void DoClick()
 	{
 		var args = new dfMouseEventArgs(this);
 		if (Click != null)
 			Click(this, args);
-		var parameters = new[] { typeof(dfControl), typeof(dfMouseEventArgs) };
 		for (var t = transform; t != null; t = t.parent)
-		{
 			foreach (var behaviour in t.gameObject.GetComponents<MonoBehaviour>())
-			{
-				for (var type = behaviour.GetType(); type != null; type = type.BaseType)
-				{
-					var method = type.GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, parameters, null);
-					if (method == null)
-						continue;
-					try
-					{
-						method.Invoke(behaviour, new object[] { this, args });
-					}
-					catch (TargetInvocationException e)
-					{
-						ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-					}
-					break;
-				}
-			}
-		}
+				Engine.Call(behaviour, "OnClick", this, args);
 	}
 }
