@@ -135,10 +135,14 @@ public static class GameplayScene
 		return control;
 	}
 
+	/// <summary>
+	/// A part of an object, placed on it.
+	/// </summary>
 	public static GameObject Child(GameObject parent, string name)
 	{
 		GameObject child = new GameObject(name);
 		child.transform.parent = parent.transform;
+		child.transform.localPosition = Vector3.zero;
 		return child;
 	}
 }

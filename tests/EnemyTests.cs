@@ -56,13 +56,6 @@ public class EnemyTests : GameTest
 		return go;
 	}
 
-	static GameObject Part(GameObject parent, string name)
-	{
-		GameObject part = GameplayScene.Child(parent, name);
-		part.transform.localPosition = Vector3.zero;
-		return part;
-	}
-
 	static WaypointAgent Agent(string tag, params Vector3[] points)
 	{
 		GameObject go = Box("Agent" + tag, tag, points[0]);
@@ -70,11 +63,11 @@ public class EnemyTests : GameTest
 		go.AddComponent<EnemyScrip>().lech = new Vector3(0, 0.2f, 0);
 		WaypointAgent agent = go.AddComponent<WaypointAgent>();
 		agent.path = GameplayScene.Path(tag + "Path", points);
-		agent.model = Part(go, "model");
-		agent.xuong1 = Part(go, "xuong1");
-		agent.xuong2 = Part(go, "xuong2");
+		agent.model = GameplayScene.Child(go, "model");
+		agent.xuong1 = GameplayScene.Child(go, "xuong1");
+		agent.xuong2 = GameplayScene.Child(go, "xuong2");
 		agent.chuotgia = Engine.Prefab("chuotgia");
-		GameObject head = Part(go, "head");
+		GameObject head = GameplayScene.Child(go, "head");
 		head.transform.localPosition = new Vector3(0, 0.9f, 0);
 		head.AddComponent<BoxCollider>().size = Vector3.one * 0.8f;
 		head.AddComponent<HeadControl>().enemy = go;
@@ -89,11 +82,11 @@ public class EnemyTests : GameTest
 		boss.HP = hp;
 		boss.speed = 5;
 		boss.path = GameplayScene.Path("BossPath", points);
-		boss.model = Part(go, "model");
-		boss.sung = Part(go, "sung").transform;
-		boss.xe = Part(go, "xe").transform;
-		boss.banhtruoc = Part(go, "banhtruoc").transform;
-		boss.banhsau = Part(go, "banhsau").transform;
+		boss.model = GameplayScene.Child(go, "model");
+		boss.sung = GameplayScene.Child(go, "sung").transform;
+		boss.xe = GameplayScene.Child(go, "xe").transform;
+		boss.banhtruoc = GameplayScene.Child(go, "banhtruoc").transform;
+		boss.banhsau = GameplayScene.Child(go, "banhsau").transform;
 		boss.no = Engine.Prefab("bossno");
 		return boss;
 	}
@@ -106,9 +99,9 @@ public class EnemyTests : GameTest
 		fly.HP = hp;
 		fly.speed = 5;
 		fly.path = GameplayScene.Path("FlyPath", points);
-		fly.model = Part(go, "model");
-		fly.quatdit = Part(go, "quatdit").transform;
-		fly.canhquat = Part(go, "canhquat").transform;
+		fly.model = GameplayScene.Child(go, "model");
+		fly.quatdit = GameplayScene.Child(go, "quatdit").transform;
+		fly.canhquat = GameplayScene.Child(go, "canhquat").transform;
 		fly.no = Engine.Prefab("flyno");
 		return fly;
 	}
@@ -219,7 +212,7 @@ public class EnemyTests : GameTest
 		Scene();
 		Control cube = Get<Control>("Cube");
 		WaypointBear bear = GameplayScene.Bear("Bear", new Vector3(-2, 0.5f, 30), new Vector3(2, 0.5f, 30));
-		GameObject head = Part(bear.gameObject, "head");
+		GameObject head = GameplayScene.Child(bear.gameObject, "head");
 		head.transform.localPosition = new Vector3(0, 1.3f, 0);
 		head.AddComponent<BoxCollider>().size = Vector3.one * 0.6f;
 		head.AddComponent<HeadControl>().enemy = bear.gameObject;
@@ -466,7 +459,7 @@ public class EnemyTests : GameTest
 		hostage.path = GameplayScene.Path("HostagePath", new Vector3(0, 0, 20), new Vector3(3, 0, 20), new Vector3(3, 0, 40));
 		hostage.destinationWaypoint = 1;
 		hostage.speed = 4;
-		hostage.hieuungbay = Part(go, "hieuungbay");
+		hostage.hieuungbay = GameplayScene.Child(go, "hieuungbay");
 		hostage.hieuungbay.SetActive(false);
 		hostage.coin = Engine.Prefab("coin");
 		WaypointAgent guard = Agent("Enemy", new Vector3(-6, 0, 50), new Vector3(6, 0, 50));
