@@ -50,7 +50,13 @@ public static class GameplayScene
 		touch.bullet4.AddComponent<BoxCollider>().isTrigger = true;
 		touch.bullet4.AddComponent<BulletScrip_Tenlua>().no = Engine.Prefab("no");
 		touch.bullet4.GetComponent<BulletScrip_Tenlua>().no.AddComponent<BoxCollider>().isTrigger = true;
-		touch.bullet4.GetComponent<BulletScrip_Tenlua>().no.AddComponent<BankinhLudanNo>();
+		BankinhLudanNo blast = touch.bullet4.GetComponent<BulletScrip_Tenlua>().no.AddComponent<BankinhLudanNo>();
+		blast.chuotgia = Engine.Prefab("chuotgia");
+		blast.gaugia = Engine.Prefab("gaugia");
+		blast.khigia = Engine.Prefab("khigia");
+		blast.hamagia = Engine.Prefab("hamagia");
+		blast.hostage_gia = Engine.Prefab("hostagegia");
+		blast.hieuungno = Engine.Prefab("hieuungno");
 		touch.luudan = Engine.Prefab("luudan");
 		touch.luudan.AddComponent<Rigidbody>();
 		touch.hieuungno = Engine.Prefab("hieuungno");
@@ -117,7 +123,7 @@ public static class GameplayScene
 	}
 
 	/// <summary>
-	/// The gun's bullet: a small trigger box that BulletScrip flies to the point aimed at.
+	/// The gun's bullet: a small trigger box that BulletScrip flies to the point aimed at and on.
 	/// </summary>
 	public static GameObject Bullet()
 	{

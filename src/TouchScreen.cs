@@ -92,6 +92,7 @@ public class TouchScreen : MonoBehaviour {
         Speed = SPEED;
 		RamboState.state_vukhi = RamboState.RAMBO_SUNG;
         RamboState.score = 0;
+        RamboState.number_enemy = 0;
         if (RamboState.check_huongdan == 1)
         {
             RamboState.hp_raochan = RamboState.HP_RAOCHAN;

@@ -106,17 +106,10 @@ public class EnemyTests : GameTest
 		return fly;
 	}
 
-	// The blast prefab with its corpses and effect, as the rocket and the grenade leave it.
+	// The blast prefab with its corpses and effect, as the scene gives it to the rocket.
 	static GameObject Blast()
 	{
-		GameObject no = Engine.Prefab("blast");
-		no.AddComponent<BoxCollider>().isTrigger = true;
-		BankinhLudanNo blast = no.AddComponent<BankinhLudanNo>();
-		blast.chuotgia = Engine.Prefab("chuotgia");
-		blast.gaugia = Engine.Prefab("gaugia");
-		blast.hostage_gia = Engine.Prefab("hostagegia");
-		blast.hieuungno = Engine.Prefab("hieuungno");
-		return no;
+		return Get<TouchScreen>("Rambo").bullet4.GetComponent<BulletScrip_Tenlua>().no;
 	}
 
 	static GameObject Fire(GameObject prefab, Vector3 at)
@@ -161,6 +154,20 @@ public class EnemyTests : GameTest
 		Assert.Equal(new Vector3(-6, 0.5f, 15), bear.transform.position);
 		Assert.False(bear.GetComponent<BoxCollider>().enabled);
 		Until(() => bear.GetComponent<BoxCollider>().enabled, 5);
+	}
+
+	[Fact]
+	public void NextRunStartsWithNoBearsOut()
+	{
+		Scene();
+		RamboState.level = 1;
+		GameplayScene.Bear("A", new Vector3(-10, 0.5f, 30), new Vector3(10, 0.5f, 30));
+		Until(() => RamboState.number_enemy == 1);
+		Application.LoadLevel("Gameplay");
+		Scene();
+		WaypointBear bear = GameplayScene.Bear("B", new Vector3(-10, 0.5f, 30), new Vector3(10, 0.5f, 30));
+		Until(() => bear.GetComponent<Animator>().GetBool("chay"));
+		Assert.Equal(1, RamboState.number_enemy);
 	}
 
 	[Fact]
@@ -288,10 +295,12 @@ public class EnemyTests : GameTest
 		Box("fence", "raochan", new Vector3(0, 1, 10));
 		WaypointBoss boss = Boss(2, new Vector3(0, 1, 20));
 		GameObject bullet = Fire(GameplayScene.Bullet(), new Vector3(0, 1, 5));
-		bullet.GetComponent<BulletScrip>().SetVantoc(new Vector3(0, 1, 8));
+		bullet.GetComponent<BulletScrip>().SetVantoc(new Vector3(0, 1, 2));
 		Engine.Run(0.1f, dt);
-		Assert.Equal(new Vector3(0, 1, 8), bullet.transform.position);
+		Assert.Equal(new Vector3(0, 1, 2), bullet.transform.position);
 		Engine.Frame(dt);
+		Assert.True(bullet.transform.position.z < 2);
+		Engine.Run(1.9f, dt);
 		Assert.True(bullet == null);
 
 		bullet = Fire(GameplayScene.Bullet(), new Vector3(0, 1, 5));
@@ -301,6 +310,17 @@ public class EnemyTests : GameTest
 		Assert.False(boss.model.activeSelf);
 		Shoot(new Vector3(0, 1, 19));
 		Assert.True(boss == null);
+		Assert.Equal(2000, RamboState.dola);
+	}
+
+	[Fact]
+	public void HeldTouchHitsABossDrivingAway()
+	{
+		Scene();
+		WaypointBoss boss = Boss(3, aim + new Vector3(0, 0, 1), aim + new Vector3(0, 0, 40));
+		boss.speed = 1;
+		Hold();
+		Until(() => boss == null, 4);
 		Assert.Equal(2000, RamboState.dola);
 	}
 
