@@ -384,9 +384,10 @@ public class TouchScreen : MonoBehaviour {
         kinh.SetActive (true);
 		aogiap.SetActive (true);
 		check_roi_sung = true;
-		// Setting 6 means the revive check (below 6) does not fire again right away once state
-		// leaves DIE.
-		time_check_die = 6;
+		check_roi_kinh = true;
+		check_roi_ao = true;
+		// The next death waits its full second again before the revive check.
+		time_check_die = 7;
 		khungmau.SetActive (false);
         shot = false;
         time_shot = 0;
@@ -497,8 +498,8 @@ public class TouchScreen : MonoBehaviour {
 			}
 		}
 
-		// Glasses drop at hp 2 or lower and the armour at hp 1 or lower. Each drop happens once,
-		// because the flags are not reset here or in saveme.
+		// Glasses drop at hp 2 or lower and the armour at hp 1 or lower. Each drop happens once
+		// a life, because only saveme sets the flags back.
 		if (RamboState.hp_rambo <= 2 && check_roi_kinh) {
 			Instantiate(kinhgia,kinh.transform.position + new Vector3(0.2f,0.2f,0), kinhgia.transform.rotation);
 			kinh.SetActive(false);

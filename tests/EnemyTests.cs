@@ -257,6 +257,40 @@ public class EnemyTests : GameTest
 	}
 
 	[Fact]
+	public void LoopingBearLeavesTheCountBackOnWaypointZeroAndIsUncountedByAGrenadeOnTheWay()
+	{
+		Scene();
+		RamboState.level = 1;
+		WaypointBear bear = GameplayScene.Bear("Bear", new Vector3(-2, 0.5f, 30), new Vector3(2, 0.5f, 30));
+		Until(() => bear.currentWaypoint == 0 && bear.checkMove);
+		Until(() => bear.currentWaypoint == 1);
+		Assert.Equal(0, RamboState.number_enemy);
+		Until(() => bear.currentWaypoint == 1 && bear.checkMove);
+		Assert.Equal(1, RamboState.number_enemy);
+		Assert.True(bear.model.activeSelf);
+
+		Until(() => bear.currentWaypoint == 0 && bear.checkMove);
+		bear.kill_grenade();
+		Assert.Equal(0, RamboState.number_enemy);
+	}
+
+	[Fact]
+	public void LaserHeadShotKillsAShootingBearAtOnceAndSparesAWalkingOne()
+	{
+		Scene();
+		RamboState.state_sung = 3;
+		WaypointBear bear = GameplayScene.Bear("Bear", new Vector3(-2, 0.5f, 30), new Vector3(2, 0.5f, 30));
+		HeadControl head = GameplayScene.Child(bear.gameObject, "head").AddComponent<HeadControl>();
+		head.enemy = bear.gameObject;
+		Until(() => bear.checkMove);
+		head.headshotgau();
+		Assert.Equal((0, 1, true), (RamboState.dola, RamboState.number_enemy, bear.model.activeSelf));
+		Until(() => bear.GetComponent<Animator>().GetBool("shot"));
+		head.headshotgau();
+		Assert.Equal((150, 0, false), (RamboState.dola, RamboState.number_enemy, bear.model.activeSelf));
+	}
+
+	[Fact]
 	public void HeldTouchHeadShotsAgentWhichRespawnsUntilItsLivesAreSpent()
 	{
 		Scene();
@@ -464,6 +498,28 @@ public class EnemyTests : GameTest
 		Assert.Equal("+2000", Popup());
 		Assert.NotNull(GameObject.Find("flyno(Clone)"));
 		Assert.True(Played("oto_no"));
+	}
+
+	[Theory]
+	[InlineData(1, 12, 2)]
+	[InlineData(3, 2, 32)]
+	public void BossesTakeTheModesHealth(int mode, int hp, int hits)
+	{
+		Scene();
+		RamboState.mode = mode;
+		WaypointBoss boss = Boss(hp, new Vector3(-5, 0, 20), new Vector3(5, 0, 20));
+		WaypointFlyboss fly = Flyboss(hp, new Vector3(0, 5, 60), new Vector3(0, 5, 10));
+		Engine.Frame(dt);
+		for (int i = 1; i < hits; i++) {
+			boss.trungdan();
+			fly.trungdan();
+		}
+		Engine.Frame(dt);
+		Assert.False(boss == null || fly == null);
+		boss.trungdan();
+		fly.trungdan();
+		Engine.Frame(dt);
+		Assert.True(boss == null && fly == null);
 	}
 
 	[Theory]

@@ -43,7 +43,7 @@ public class GameplayTests : GameTest
 
 		// Short of 800: the money packs open and time stops.
 		RamboState.hp_rambo = 0;
-		Engine.Run(0.2f, Play.Dt);
+		Engine.Run(1.2f, Play.Dt);
 		GameObject.Find("Bt_saveme").GetComponent<dfSprite>().DoClick();
 		Assert.Equal((600, RamboState.RAMBO_DIE, true, 0f), (RamboState.dola, RamboState.state, RamboState.check_iab, Time.timeScale));
 		Assert.True(GameObject.Find("IAB_dola").GetComponent<dfTweenVector3>().IsPlaying);

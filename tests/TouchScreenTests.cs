@@ -242,6 +242,18 @@ public class TouchScreenTests : GameTest
 		Engine.Frame(Play.Dt);
 		Assert.True(Play.On("aogiapgia(Clone)") && !t.aogiap.activeSelf && t.khungmau.activeSelf);
 		Assert.Equal("nhiptim", Play.Sounds("ms"));
+
+		// A revive puts them back on, and they drop again at low health.
+		RamboState.hp_rambo = 0;
+		Engine.Frame(Play.Dt);
+		t.saveme();
+		RamboState.hp_rambo = 3;
+		Engine.Frame(Play.Dt);
+		Assert.True(t.kinh.activeSelf && t.aogiap.activeSelf && !t.khungmau.activeSelf);
+		RamboState.hp_rambo = 1;
+		Engine.Frame(Play.Dt);
+		Assert.True(!t.kinh.activeSelf && !t.aogiap.activeSelf && t.khungmau.activeSelf);
+		Assert.Equal("nhiptim chimbay nhiptim", Play.Sounds("ms"));
 	}
 
 	[Fact]
@@ -261,9 +273,12 @@ public class TouchScreenTests : GameTest
 		Assert.Equal((RamboState.RAMBO_NUP, 1f, 0), (RamboState.state, RamboState.hp_rambo, RamboState.saveme_free));
 		Assert.False(Play.On("RamboGia(Clone)"));
 
-		// No free revive left: the prompt counts down, then the game is lost once.
+		// No free revive left: the prompt waits its second again, counts down, then the game is
+		// lost once.
 		RamboState.hp_rambo = 0;
-		Engine.Run(1.5f, Play.Dt);
+		Engine.Run(0.9f, Play.Dt);
+		Assert.False(t.Gui_saveme.activeSelf);
+		Engine.Run(1.6f, Play.Dt);
 		Assert.True(t.Gui_saveme.activeSelf);
 		Assert.Equal("4", left.Text);
 		Engine.Run(5f, Play.Dt);

@@ -145,6 +145,7 @@ namespace com.dev.util.lib.Pathfinding
             // source after each death.
             hp = HP;
             mang = MANG;
+            speed = speed_run;
            
             // Integer Random.Range excludes the upper bound, so the first appearance is delayed by
             // a whole 0 to 6 seconds.
@@ -269,6 +270,10 @@ namespace com.dev.util.lib.Pathfinding
                         // Index wraps with modulo, so after the last waypoint the agent heads for
                         // waypoint 0 and then 1 again.
                         currentWaypoint = (currentWaypoint + 1) % path.waypointList.Length;
+                        // Back on waypoint 0 the trip is over, so the enemy leaves the shared count
+                        // and waits at the cap gate like a new one.
+                        if (currentWaypoint == 1)
+                            RamboState.number_enemy--;
                         ani.SetBool("chay",false);
                         ani.SetBool("shot", true);
                         transform.LookAt(GameObject.Find("Rambo").transform);
@@ -286,15 +291,12 @@ namespace com.dev.util.lib.Pathfinding
                             RamboState.number_enemy++;
                             check_cong_number = false;
                         }
-                        // Step length is speed per second times frame time; speed is set after the
-                        // step, so the very first step uses speed still at 0.
+                        // Step length is speed per second times frame time.
                         velocity = (path.waypointList[currentWaypoint].waypointPos - transform.position).normalized * speed * Time.deltaTime;
                         transform.position += velocity;
                         transform.rotation = Quaternion.LookRotation(velocity);
                         ani.SetBool("chay",true);
                         ani.SetBool("shot", false);
-						// speed stays 0 until this line first runs, which makes the first moving
-						// frame a no-op.
 						speed = speed_run;
                     }
                 }
@@ -334,7 +336,7 @@ namespace com.dev.util.lib.Pathfinding
             GameObject.Find("Cube").GetComponent<Control>().creat_text(transform.position, "100");
             RamboState.dola += 100;
             // Decrements the shared count only when the enemy had been counted: past waypoint 1,
-            // walking toward waypoint 1, or standing at waypoint 0 after arriving there. The same
+            // walking toward waypoint 1, or on the leg back to waypoint 0. The same
             // three checks repeat in every kill path and must stay in step with the increment in
             // Update.
             if (currentWaypoint != 0 && currentWaypoint != 1)
@@ -346,7 +348,7 @@ namespace com.dev.util.lib.Pathfinding
                 RamboState.number_enemy--;
             }
 
-            if (currentWaypoint == 0 && checkMove == false)
+            if (currentWaypoint == 0)
             {
                 RamboState.number_enemy--;
             }
@@ -464,7 +466,7 @@ namespace com.dev.util.lib.Pathfinding
                             RamboState.number_enemy--;
                         }
 
-                        if (currentWaypoint == 0 && checkMove == false)
+                        if (currentWaypoint == 0)
                         {
                             RamboState.number_enemy--;
                         }
@@ -561,7 +563,7 @@ namespace com.dev.util.lib.Pathfinding
                     }
                 }
             }
-            else
+            else if (ani.GetBool("shot") == true)
             {
                 // sung laze
                 check_cong_number = true;
@@ -576,7 +578,7 @@ namespace com.dev.util.lib.Pathfinding
                     RamboState.number_enemy--;
                 }
 
-                if (currentWaypoint == 0 && checkMove == false)
+                if (currentWaypoint == 0)
                 {
                     RamboState.number_enemy--;
                 }
@@ -694,7 +696,7 @@ namespace com.dev.util.lib.Pathfinding
                 RamboState.number_enemy--;
             }
 
-            if (currentWaypoint == 0 && checkMove == false)
+            if (currentWaypoint == 0)
             {
                 RamboState.number_enemy--;
             }
@@ -803,7 +805,7 @@ namespace com.dev.util.lib.Pathfinding
                         RamboState.number_enemy--;
                     }
 
-                    if (currentWaypoint == 0 && checkMove == false)
+                    if (currentWaypoint == 0)
                     {
                         RamboState.number_enemy--;
                     }

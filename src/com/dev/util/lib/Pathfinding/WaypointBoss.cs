@@ -41,11 +41,10 @@ namespace com.dev.util.lib.Pathfinding
         private float time_nhap_nhay;
         void Start()
         {
+            hp = HP;
             // chế độ
             if (RamboState.mode == 1)
             {
-                // These mode changes act on hp before it is set from HP below, so they are
-                // overwritten and the boss always starts with HP.
                 hp -= 10;
             }
             if (RamboState.mode == 3)
@@ -54,7 +53,6 @@ namespace com.dev.util.lib.Pathfinding
             }
             check_nhap_nhay = false;
             time_nhap_nhay = 0;
-            hp = HP;
             // With no delay the boss may move on the first frame once time passes 0.
             time_delay = 0;
 

@@ -31,13 +31,13 @@ namespace com.dev.util.lib.Pathfinding
 	public GameObject no;
 	
 	void Start () {
+		hp = HP;
 		if(RamboState.mode==1)
 			hp-=10;
 		if(RamboState.mode==3)
 			hp+=30;
 			
 		rambo = GameObject.Find("Rambo");
-		hp = HP;
 		check_nhap_nhay = false;
 		time_nhap_nhay =0.0f;
 		// The boss is placed on waypoint 0 while currentWaypoint starts at 1, so its first leg
