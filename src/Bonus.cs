@@ -6,7 +6,7 @@ public class Bonus : MonoBehaviour {
 	public GameObject text;
 
 	private string name_item;
-	private int xxx;
+	private int random_item;
 	private float time;
 	private float time2;
 	private bool check;
@@ -25,17 +25,18 @@ public class Bonus : MonoBehaviour {
 		time += Time.deltaTime;
 		time2 += Time.deltaTime;
 
-		// Re-roll every 0.1 s during the first three seconds, about 30 picks; after that xxx stays
-		// on the last pick.
+		// Re-roll every 0.1 s during the first three seconds, about 30 picks; after that random_item
+		// stays on the last pick.
 		if(time > 0.1f && time2 < 3f)
 		{
-			// Integer Range excludes the max, so xxx is 1 to 9, matching cases 1 to 9.
-			xxx = Random.Range(1,10);
+			// Integer Range excludes the max, so random_item is 1 to 9, matching cases 1 to 9.
+			random_item = Random.Range(1,10);
 			time = 0f;
 		}
-				// Runs every frame, so the label and sprite show the current xxx, which is also
-				// the prize granted below. Before the first roll xxx is 0 and falls to default.
-				switch(xxx){
+				// Runs every frame, so the label and sprite show the current random_item, which is
+				// also the prize granted below. Before the first roll random_item is 0 and falls to
+				// default.
+				switch(random_item){
 				case 1:
 					name_item = "heart";
 					text.GetComponent<dfLabel>().Text = "+ 1";
@@ -82,7 +83,7 @@ public class Bonus : MonoBehaviour {
 				if(time2 > 3f && check == false)
 				{
 					check = true;
-					switch(xxx){
+					switch(random_item){
 					case 1:
 						RamboState.HP_RAMBO ++;
 						PlayerPrefs.SetFloat("hp",RamboState.HP_RAMBO);

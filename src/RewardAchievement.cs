@@ -296,27 +296,27 @@ public class RewardAchievement : MonoBehaviour
 
 		/// <summary>
 		/// Inserts a comma every three digits by walking the digits backwards and then reversing,
-		/// so 1234567 gives "1,234,567". The c != a.Length check keeps a leading comma off, so
+		/// so 1234567 gives "1,234,567". The count != str.Length check keeps a leading comma off, so
 		/// 123456 gives "123,456".
 		/// </summary>
 		public string formatString (int numb)
 		{
-				string a = "" + numb;
-				string b = "";
-				int c = 0;
-				for (int i = a.Length - 1; i >= 0; i--) {
-						c++;
-						if (c % 3 == 0 && c != a.Length) {
-								b += a [i] + ",";
+				string str = "" + numb;
+				string newString = "";
+				int count = 0;
+				for (int i = str.Length - 1; i >= 0; i--) {
+						count++;
+						if (count % 3 == 0 && count != str.Length) {
+								newString += str [i] + ",";
 						} else {
-								b += a [i];
+								newString += str [i];
 						}		
 				}
-				string d = "";
-				for (int i = b.Length - 1; i >= 0; i--) {
-						d += b [i];		
+				string formatString = "";
+				for (int i = newString.Length - 1; i >= 0; i--) {
+						formatString += newString [i];		
 				}
-				return d;
+				return formatString;
 
 		}
 
