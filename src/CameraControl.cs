@@ -135,7 +135,7 @@ public class CameraControl : MonoBehaviour
 				// back. Strength decays toward zero, and the shake ends itself after 0.6 seconds.
 				if (check_rung == true) {
 						timerung += Time.deltaTime;
-						transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z) + Random.insideUnitSphere * shakeAmount;
+						transform.position = transform.position + Random.insideUnitSphere * shakeAmount;
 						shakeAmount = Mathf.Lerp (shakeAmount, 0, 6 * Time.deltaTime);
 				}
 				// Restores full CUONGDORUNG strength and clears the timer for the next shake.

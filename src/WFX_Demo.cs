@@ -10,7 +10,6 @@ public class WFX_Demo : MonoBehaviour {
 
 	public GameObject spawnParticle()
 	{
-		GameObject particles = (GameObject)Instantiate(ParticleExamples[exampleIndex], ParticleExamples[exampleIndex].transform.position, ParticleExamples[exampleIndex].transform.rotation);
-		return particles;
+		return (GameObject)Instantiate(ParticleExamples[exampleIndex], ParticleExamples[exampleIndex].transform.position, ParticleExamples[exampleIndex].transform.rotation);
 	}
 }
